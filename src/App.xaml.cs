@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Browser;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace Joonistused
+{
+    public partial class App : Application
+    {
+
+        public App()
+    {
+        this.Startup += this.Application_Startup;
+        this.Exit += this.Application_Exit;
+        this.UnhandledException += this.Application_UnhandledException;
+    InitializeComponent();
+           } 
+
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            // The startup page is Kujundid3, the fullest drawing page.
+            this.RootVisual = new Kujundid3();
+        }
+        private void Application_Exit(object sender, EventArgs e)
+        {
+        }
+        private void Application_UnhandledException(object sender, ApplicationUnhandledExceptionEventArgs e)
+        {
+            // If the app is running outside of the debugger then report the exception using
+            // the browser's exception mechanism. On IE this will display it a yellow alert 
+            // icon in the status bar and Firefox will display a script error.
+            if (!Debugger.IsAttached)
+            {
+                // NOTE: This will allow the application to continue running after an exception has been thrown
+                // but not handled. 
+                e.Handled = true;
+                // The report is posted to the dispatcher so it runs after this handler returns,
+                // not inside it.
+                Deployment.Current.Dispatcher.BeginInvoke(delegate { ReportErrorToDOM(e); });
+            }
+        }
+        private void ReportErrorToDOM(ApplicationUnhandledExceptionEventArgs e)
+        {
+            try
+            {
+                string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
+                // Backslashes are doubled first, then double quotes become single quotes and line
+                // breaks become \n, so the text stays inside the JavaScript string literal built
+                // below.
+                errorMsg = errorMsg.Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n").Replace("\r", @"\n");
+
+                // Any failure while reporting is swallowed so that reporting an error cannot raise
+                // another one.
+                System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

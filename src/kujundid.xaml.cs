@@ -1,0 +1,79 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Shapes;
+
+namespace Joonistused
+{
+    public partial class kujundid : UserControl
+    {
+        // kohad võetakse muutujasse
+        Point algkoht;
+
+        public kujundid()
+        {
+            InitializeComponent();
+        }
+
+        // hiirenupu vajutamine
+        void juur_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+
+            // Võte hiire asukoht muutujasse
+            algkoht = e.GetPosition(juur);
+
+        }
+
+        // hiirenupu lahtilaskmine
+        void juur_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+
+            // Võte hiire asukoht muutujasse
+            Point loppkoht = e.GetPosition(juur);
+
+            // The shape is built only on release, so nothing is visible while dragging.
+            Shape kujund=null;
+
+            // Kuju tekitamine
+
+            if (comboBox1.SelectedIndex == 2) {
+                Line joon = new Line();
+                joon.X1 = algkoht.X;
+                joon.Y1 = algkoht.Y;
+                joon.X2 = loppkoht.X;
+                joon.Y2 = loppkoht.Y;
+                joon.Stroke = new SolidColorBrush(Colors.Red);
+                kujund = joon;
+            }
+            else {
+
+                if (comboBox1.SelectedIndex == 0) {
+                    kujund = new Rectangle();
+                }
+
+                if (comboBox1.SelectedIndex == 1) {
+                    kujund = new Ellipse();
+                }
+
+                kujund.Fill = new SolidColorBrush(Colors.Red);
+
+                // Width and height come straight from end minus start; e.g. press at (10,10) and
+                // release at (60,40) gives a 50 by 30 shape.
+                kujund.Width = loppkoht.X - algkoht.X;
+                kujund.Height = loppkoht.Y - algkoht.Y;
+
+                Canvas.SetLeft(kujund, algkoht.X);
+                Canvas.SetTop(kujund, algkoht.Y);
+
+            }
+
+
+            // No handlers are attached, so shapes drawn here cannot be selected later.
+            juur.Children.Add(kujund);
+
+        }
+    }
+}
