@@ -42,7 +42,6 @@ namespace System.Windows.Threading
         internal void Wait(TimeSpan span)
         {
             TimeSpan end = Now + span;
-            Run();
             for (DispatcherTimer t; (t = Timers.Where(x => x.Due <= end).MinBy(x => x.Due)) != null; Run())
             {
                 Now = t.Due;
