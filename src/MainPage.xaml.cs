@@ -39,7 +39,7 @@ namespace Joonistused
             r.MouseLeftButtonDown+=r_MouseLeftButtonDown;
 
             // Kell käima
-            kell.Interval = new TimeSpan(1000);
+            kell.Interval = TimeSpan.FromMilliseconds(1000);
             kell.Tick += kell_Tick;
             kell.Start();
 

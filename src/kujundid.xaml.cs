@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
@@ -60,13 +61,13 @@ namespace Joonistused
 
                 kujund.Fill = new SolidColorBrush(Colors.Red);
 
-                // Width and height come straight from end minus start; e.g. press at (10,10) and
-                // release at (60,40) gives a 50 by 30 shape.
-                kujund.Width = loppkoht.X - algkoht.X;
-                kujund.Height = loppkoht.Y - algkoht.Y;
+                // Width and height are the distance from start to end, so dragging up or left
+                // works too; e.g. press at (60,40) and release at (10,10) gives a 50 by 30 shape at 10,10.
+                kujund.Width = Math.Abs(loppkoht.X - algkoht.X);
+                kujund.Height = Math.Abs(loppkoht.Y - algkoht.Y);
 
-                Canvas.SetLeft(kujund, algkoht.X);
-                Canvas.SetTop(kujund, algkoht.Y);
+                Canvas.SetLeft(kujund, Math.Min(algkoht.X, loppkoht.X));
+                Canvas.SetTop(kujund, Math.Min(algkoht.Y, loppkoht.Y));
 
             }
 

@@ -82,6 +82,7 @@ namespace System.Windows
 
         void Resize(ref double size, double value)
         {
+            if (value < 0) throw new ArgumentException("Width and Height cannot be negative.");
             if (value.Equals(size)) return;
             size = value;
             SizeChanged?.Invoke(this, new SizeChangedEventArgs());

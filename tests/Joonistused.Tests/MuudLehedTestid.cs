@@ -15,7 +15,9 @@ namespace Joonistused.Tests
             Plugin plugin = Kaivita("MainPage");
             Rectangle r = Kujund<Rectangle>(((MainPage)plugin.Page).juur);
             Assert.Equal("50,60 20x30 #FFFF0000 ", Koht(r) + " " + Varvid(r));
-            Kaivita(null, "wait 500;down 55 65;down 55 150", plugin);
+            Kaivita(null, "wait 999", plugin);
+            Assert.Equal("50,60 20x30", Koht(r));
+            Kaivita(null, "wait 80000;down 55 65;down 55 150", plugin);
             Assert.Equal("50,60 22x100", Koht(r));
         }
 
@@ -28,6 +30,8 @@ namespace Joonistused.Tests
             Kaivita(null, "up 60 40;select comboBox1 2;down 100 100;up 150 120", plugin);
             Assert.Equal("10,10 50x30 #FFFF0000 ", Koht(Kujund<Rectangle>(juur)) + " " + Varvid(Kujund<Rectangle>(juur)));
             Assert.Equal("100,100 150,120", Otsad(Kujund<Line>(juur)));
+            Kaivita(null, "select comboBox1 1;down 200 200;up 170 180", plugin);
+            Assert.Equal("170,180 30x20", Koht(Kujund<Ellipse>(juur)));
         }
 
         [Fact]
